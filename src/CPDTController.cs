@@ -1561,7 +1561,7 @@ namespace JalviRix
             return betaForce;
         }
 
-        public float getCaseVMXVFN(bool vfn)
+        public float getCaseVMXVFN(bool vfn = false)
         {
             if (dWave.m_curWavType != EWaveType.FZV)
             {
@@ -1653,7 +1653,7 @@ namespace JalviRix
         }
 
 
-        public float getCaseEMXEMN(bool emn)
+        public float getCaseEMXEMN(bool emn = false)
         {
             float val = 0;
             int pos;

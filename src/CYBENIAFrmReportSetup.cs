@@ -6,7 +6,6 @@ using System.Threading;
 using System.Text;
 using System.Windows.Forms;
 using System.Resources;
-using BSE.Windows.Forms;
 
 namespace JalviRix
 {
