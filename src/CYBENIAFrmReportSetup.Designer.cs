@@ -101,6 +101,7 @@ namespace JalviRix
             this.btnPrint.TabIndex = 0;
             this.btnPrint.Text = "Print";
             this.btnPrint.UseVisualStyleBackColor = true;
+            this.btnPrint.Click += new System.EventHandler(this.btnPrintPreview_Click);
             // 
             // lblStatus
             // 

@@ -245,7 +245,8 @@ namespace JalviRix
             }
 
             //OutputResult
-            layoutArgs.results.Clear();
+            // layoutArgs is null when no layout file was read, so the new layout's list is used.
+            reportAnalyser.LayoutArgs.results.Clear();
             // Unchecked boxes write no entry, so the file lists only the selected results, in
             // printParameters order.
             for (int i = 0; i < printParameters.Count; i++)
@@ -312,9 +313,12 @@ namespace JalviRix
             return true;
         }
 
+        /// <summary>
+        /// Serves the Preview and the Print button alike; Print sends the report to the printer.
+        /// </summary>
         private void btnPrintPreview_Click(object sender, EventArgs e)
         {
-            // The layout is saved before the preview, so the preview always reads what was just
+            // The layout is saved before the preview or print, so it always uses what was just
             // written. Invalid input cancels both.
             if (!updateLayoutFile(cfgfileName))
             {
@@ -323,7 +327,7 @@ namespace JalviRix
 
             object ctrl = (object)(controller);
             CPDTReport dr = new CPDTReport(layoutArgs, ctrl);
-            dr.Output(EInitWaveViewType.FZV_WDWU, false);
+            dr.Output(EInitWaveViewType.FZV_WDWU, sender == btnPrint);
         }
 
         private void btnExit_Click(object sender, EventArgs e)
