@@ -93,10 +93,10 @@ namespace JalviRix
             resetFactorData();
 
 
-            // The suffix check is exact and case-sensitive, so only names ending in upper-case
-            // "PDS" restore the saved case context. It runs after resetFactorData, so the restored
-            // index-2 contexts replace the freshly built ones.
-            if (filename.Substring(filename.Length - 3).Equals("PDS"))
+            // The suffix check is exact and case-sensitive, as CPDTData's, so only names ending in
+            // upper-case "PSD" restore the saved case context. It runs after resetFactorData, so the
+            // restored index-2 contexts replace the freshly built ones.
+            if (filename.Substring(filename.Length - 3).Equals("PSD"))
             {
                 //如果是从文件中读取archiveContext的情况下
                 recoveryCaseContext();
@@ -287,6 +287,8 @@ namespace JalviRix
                 vContext[2].pileJumpPointSeq = dWave.m_pileJumpPointSeq;
                 vContext[2].pileTopPointSeq = dWave.m_pileTopPointSeq;
                 vContext[2].pileBtmPointSeq = dWave.m_pileBtmPointSeq;
+                vContext[2].caseChn = vDChnId;
+                fContext[2].caseChn = fDChnId;
 
                 //将控制中维护的vContext和fContext写入文件
                 pdtData.vContext = vContext[2];
@@ -921,6 +923,8 @@ namespace JalviRix
             int seq = 0;
             EInitWaveViewType type = curWaveViewType;
             int chn = curActiveChnSeq;
+            // The srcData channel behind the context, mapped as in recovery().
+            int src = chn;
             CWaveContext context = null;
 
             switch (type)
@@ -940,16 +944,19 @@ namespace JalviRix
                 case EInitWaveViewType.V_D:
                     seq = chn > 1 ? chn - 2 : chn;
                     context = vContext[seq];
+                    src = seq;
                     break;
 
                 case EInitWaveViewType.F_ZV:
                     if (chn < 2)
                     {
                         context = fContext[chn];
+                        src = chn + 2;
                     }
                     else
                     {
                         context = vContext[chn - 2];
+                        src = chn - 2;
                     }
                     break;
 
@@ -965,13 +972,13 @@ namespace JalviRix
             }
 
             int len = pdtData.fileInfo.sampleLen;
-            for (int i = seq; i < len; i++)
+            for (int i = 0; i < len; i++)
             {
 
                 context.data[i] *= ratio;
                 // Both the displayed context and srcData are inverted, so a later rebuild from
                 // srcData keeps the new sign.
-                pdtData.srcData[chn][i] *= ratio;
+                pdtData.srcData[src][i] *= ratio;
             }
         }
 

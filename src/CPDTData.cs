@@ -284,6 +284,8 @@ namespace JalviRix
             fileInfo.factors[1] = info.factors[1];
             fileInfo.factors[2] = info.factors[2];
             fileInfo.factors[3] = info.factors[3];
+            aIsOperate = pdtData.aIsOperate;
+            eIsOperate = pdtData.eIsOperate;
             for (int i = 0; i < fileInfo.sampleLen; ++i)
             {
                 for (int j = 0; j < 4; ++j)
@@ -966,6 +968,7 @@ namespace JalviRix
                 // 读取波形
                 XmlNode allHammersDataElmts = documentElmt.SelectSingleNode( "hammersData" );
                 readAllHammersData( curHammerSeq - 1, allHammersDataElmts );
+                _readxmlsuccess = true;
             }
             catch ( Exception ex )
             {
@@ -1488,7 +1491,8 @@ namespace JalviRix
             }
             if (dsidx != -1)
             {
-                str = toBase64String(srcData[dsidx]);
+                // Stored without the channel factor, which readWavesData multiplies in again.
+                str = toBase64String(srcData[dsidx].Select(v => v / fileInfo.factors[dsidx]).ToList());
             }
             waveDataElmt.InnerText = str;
             wavesDataElmt.AppendChild( waveDataElmt );
