@@ -194,13 +194,8 @@ namespace JalviRix
         /// Saving every blow steps the record through all of them and leaves it on the last, so
         /// the blow on screen is loaded again afterwards.
         /// </summary>
-        private void saveAllBlows(string filter, Action<string> save)
+        internal void saveAllBlows(string name, Action<string> save)
         {
-            string name = askSaveName(filter);
-            if (name == null)
-            {
-                return;
-            }
             int seq = this.controller.pdtData.m_curHammerSeq;
             save(name);
             this.controller.pdtData.m_curHammerSeq = seq;
@@ -253,7 +248,11 @@ namespace JalviRix
 
         private void menuSavePdtAll_Click(object sender, EventArgs e)
         {
-            saveAllBlows("PDT (*.PDT)|*.PDT", this.controller.pdtData.SaveAllHammerData);
+            string name = askSaveName("PDT (*.PDT)|*.PDT");
+            if (name != null)
+            {
+                saveAllBlows(name, this.controller.pdtData.SaveAllHammerData);
+            }
         }
 
         private void menuSavePdtx_Click(object sender, EventArgs e)
@@ -267,7 +266,11 @@ namespace JalviRix
 
         private void menuSavePdtxAll_Click(object sender, EventArgs e)
         {
-            saveAllBlows("PDTX (*.PDTX)|*.PDTX", name => this.controller.pdtData.writePdtxFile(name, false));
+            string name = askSaveName("PDTX (*.PDTX)|*.PDTX");
+            if (name != null)
+            {
+                saveAllBlows(name, file => this.controller.pdtData.writePdtxFile(file, false));
+            }
         }
 
         private void menuExportImage_Click(object sender, EventArgs e)
