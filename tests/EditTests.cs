@@ -1,0 +1,100 @@
+using System.Collections.Generic;
+using System.Linq;
+using Xunit;
+
+namespace JalviRix.Tests
+{
+    public class EditTests
+    {
+        private static List<float> copy(List<float> data)
+        {
+            return new List<float>(data);
+        }
+
+        [Theory]
+        [InlineData(1)]
+        [InlineData(2)]
+        [InlineData(0)]
+        public void FilterKindChangesOnlyTheActiveChannel(int fType)
+        {
+            CPDTController ctrl = new CPDTController(TestData.Sample);
+            // In F_ZV the first strip is force 1, which lives in srcData[2].
+            ctrl.curWaveViewType = EInitWaveViewType.F_ZV;
+            ctrl.curActiveChnSeq = 0;
+            List<float> expected = copy(ctrl.pdtData.srcData[2]);
+            List<float>[] before = ctrl.pdtData.srcData.Select(copy).ToArray();
+            CPDTAlogrithm alogrithm = new CPDTAlogrithm();
+            float cycle = ctrl.pdtData.fileInfo.interval * 1000;
+            if (fType != 2)
+            {
+                alogrithm.lowPassFilter(expected, cycle, 1000);
+            }
+            if (fType != 1)
+            {
+                alogrithm.highPassFilter(expected, cycle, 20);
+            }
+
+            ctrl.digitalFilter(fType, 1000, 20, false);
+
+            TestData.Close(expected, ctrl.pdtData.srcData[2]);
+            Assert.Equal(before[0], ctrl.pdtData.srcData[0]);
+            Assert.Equal(before[1], ctrl.pdtData.srcData[1]);
+            Assert.Equal(before[3], ctrl.pdtData.srcData[3]);
+            CFileInfo info = ctrl.pdtData.fileInfo;
+            float c2a = info.pDensity * info.tVelocity * info.tVelocity * info.tArea;
+            TestData.Close(expected.Select(v => v / info.factors[2] * c2a / 1000).ToList(), ctrl.fContext[0].data);
+        }
+
+        [Fact]
+        public void FilteringAllChannelsIsUndoneByRecoveringAll()
+        {
+            CPDTController ctrl = new CPDTController(TestData.Sample);
+            List<float>[] before = ctrl.pdtData.srcData.Select(copy).ToArray();
+            List<float> velocity = copy(ctrl.vContext[1].data);
+            ctrl.curWaveViewType = EInitWaveViewType.A_E;
+            ctrl.curActiveChnSeq = 1;
+
+            ctrl.digitalFilter(1, 500, 20, true);
+            for (int c = 0; c < 4; c++)
+            {
+                Assert.NotEqual(before[c], ctrl.pdtData.srcData[c]);
+            }
+            Assert.Equal(1, ctrl.curActiveChnSeq);
+
+            ctrl.recovery(true);
+            for (int c = 0; c < 4; c++)
+            {
+                Assert.Equal(before[c], ctrl.pdtData.srcData[c]);
+            }
+            TestData.Close(velocity, ctrl.vContext[1].data);
+        }
+
+        [Fact]
+        public void ReverseInvertsTheSourceChannelBehindTheStrip()
+        {
+            CPDTController ctrl = new CPDTController(TestData.Sample);
+            List<float>[] before = ctrl.pdtData.srcData.Select(copy).ToArray();
+            List<float> force = copy(ctrl.fContext[0].data);
+
+            ctrl.curWaveViewType = EInitWaveViewType.F_ZV;
+            ctrl.curActiveChnSeq = 0;
+            ctrl.reverse();
+            Assert.Equal(before[2].Select(v => -v), ctrl.pdtData.srcData[2]);
+            Assert.Equal(before[0], ctrl.pdtData.srcData[0]);
+            // A rebuild from srcData keeps the new sign.
+            ctrl.resetForceData(0, true);
+            TestData.Close(force.Select(v => -v).ToList(), ctrl.fContext[0].data);
+
+            // The second displacement strip of V_D reverses velocity channel 1, from its first
+            // sample.
+            ctrl.pdtData.srcData[1][0] = 7f;
+            before[1][0] = 7f;
+            ctrl.curWaveViewType = EInitWaveViewType.V_D;
+            ctrl.curActiveChnSeq = 3;
+            ctrl.reverse();
+            Assert.Equal(before[1].Select(v => -v), ctrl.pdtData.srcData[1]);
+            Assert.Equal(before[0], ctrl.pdtData.srcData[0]);
+            Assert.Equal(before[3], ctrl.pdtData.srcData[3]);
+        }
+    }
+}
