@@ -96,5 +96,40 @@ namespace JalviRix.Tests
             Assert.Equal(before[0], ctrl.pdtData.srcData[0]);
             Assert.Equal(before[3], ctrl.pdtData.srcData[3]);
         }
+
+        [Fact]
+        public void MovesAndScalesApplyToTheCurveBehindTheSelection()
+        {
+            CPDTController ctrl = new CPDTController(TestData.Sample);
+            int lr = ctrl.config.waveMoveLRStep;
+            int ud = ctrl.config.waveMoveUDStep;
+            // In F_ZV the third strip is the Z*V curve of velocity channel 0.
+            ctrl.curWaveViewType = EInitWaveViewType.F_ZV;
+            ctrl.curActiveChnSeq = 2;
+            ctrl.moveLeftRight(false);
+            ctrl.moveUpDown(true);
+            Assert.Equal(lr, ctrl.vContext[0].moveLRCounter);
+            Assert.Equal(-ud, ctrl.vContext[0].moveUDCounter);
+            Assert.Equal(0, ctrl.fContext[0].moveLRCounter);
+
+            // In the two-curve views the active curve starts as force and switches to velocity.
+            ctrl.curWaveViewType = EInitWaveViewType.FZV_WDWU;
+            ctrl.amplitudeMultiple(true);
+            TestData.Close(1.1, ctrl.fContext[2].waveMultiple);
+            ctrl.switchCurActiveDWave();
+            for (int i = 0; i < 12; i++)
+            {
+                ctrl.amplitudeMultiple(false);
+            }
+            TestData.Close(0.1, ctrl.vContext[2].waveMultiple);
+
+            for (int i = 0; i < 6; i++)
+            {
+                ctrl.expand();
+            }
+            Assert.Equal(4, ctrl.vContext[2].waveExpand);
+            ctrl.compress();
+            Assert.Equal(3, ctrl.vContext[2].waveExpand);
+        }
     }
 }
