@@ -1033,7 +1033,7 @@ namespace JalviRix
 				ss = string.Format("JC={0:F1}", jc);
 				grap.DrawString(ss, fontn, sb, r, sf);
 				r.Y += cHeight;
-				val = controller.getCaseRSP(jc);
+				val = controller.getCaseRSP(jc, false);
 				ss = string.Format("{0:F2}", val);
 				grap.DrawString(ss, fontn, sb, r, sf);
 				r.Y += cHeight;

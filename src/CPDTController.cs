@@ -983,10 +983,10 @@ namespace JalviRix
         }
 
         //获得RSP
-        public float getCaseRSP(float tjc)
+        public float getCaseRSP(float tjc, bool zeroIsFileJc = true)
         {
             float jc;
-            if (tjc > 0)
+            if (tjc > 0 || !zeroIsFileJc)
             {
                 jc = tjc;
             }
@@ -1013,7 +1013,8 @@ namespace JalviRix
             eData2 = dWave.m_eData2[btmPos];
 
             // RSP = (1-jc)*e1[top] + (1+jc)*e2[bottom]. For example, jc 0.4, e1 1000 and e2 200
-            // give 0.6*1000 + 1.4*200 = 880. A tjc of zero or less falls back to the file's jc.
+            // give 0.6*1000 + 1.4*200 = 880. A tjc of zero or less falls back to the file's jc
+            // unless zeroIsFileJc is false, as for the summary table's JC=0.0 column.
             return (1 - jc) * eData1 + (1 + jc) * eData2;
         }
 

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using Xunit;
@@ -77,6 +78,31 @@ namespace JalviRix.Tests
 
             // A JC of zero or less falls back to the file's JC.
             TestData.Close(ctrl.getCaseRSP(info.jc), ctrl.getCaseRSP(0));
+            // The summary table's JC=0.0 column asks for JC 0 itself.
+            TestData.Close(wd + wu, ctrl.getCaseRSP(0, false));
+        }
+
+        [Fact]
+        public void RawTestFileIsScaledFromVolts()
+        {
+            // A 256-byte header, then A1, A2, E1 and E2, 1024 samples each.
+            byte[] bytes = new byte[256 + 4 * 4 * TestData.SampleLen];
+            for (int i = 0; i < TestData.SampleLen; i++)
+            {
+                BitConverter.GetBytes((float)i).CopyTo(bytes, 256 + 4 * i);
+                BitConverter.GetBytes((float)-i).CopyTo(bytes, 256 + 2 * 4 * TestData.SampleLen + 4 * i);
+            }
+            string file = TestData.TempFile("raw.DAT");
+            File.WriteAllBytes(file, bytes);
+            CPDTData data = new CPDTData(file);
+
+            Assert.True(data.loadPDTFileTest(file));
+            for (int i = 0; i < TestData.SampleLen; i++)
+            {
+                TestData.Close(i * 5.0 / 32767 * 1000 * 10, data.srcData[0][i]);
+                TestData.Close(-i * 5.0 / 32767 * 2 * 1000, data.srcData[2][i]);
+            }
+            Assert.Equal(data.srcData[2], data.bakData[2]);
         }
     }
 }
