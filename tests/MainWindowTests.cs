@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Drawing.Printing;
 using System.Linq;
 using System.Reflection;
 using Xunit;
@@ -119,6 +120,47 @@ namespace JalviRix.Tests
             Assert.Equal(512, btm);
             CFileInfo info = ctrl.pdtData.fileInfo;
             TestData.Close(2 * info.pileBelowLen / ((btm - ctrl.dWave.m_pileTopPointSeq) * info.interval), info.avgVelocity);
+        }
+
+        [Fact]
+        public void ExportedPageHoldsTheViewOnScreen()
+        {
+            CPDTController ctrl = controller;
+            pdtInitialWave view = TestData.Field<pdtInitialWave>(window, "waveView");
+            Assert.Equal(EInitWaveViewType.A_E, view.m_waveType);
+            // The export commands hand the view on screen to a new exporter; its page is printed
+            // here through a preview controller instead of a dialog.
+            CPDTExporter exporter = (CPDTExporter)typeof(CYBENIAFrmMain)
+                .GetMethod("newExporter", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(window, null);
+            typeof(CPDTExporter).GetField("waveType", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(exporter, view.m_waveType);
+            PrintDocument doc = TestData.Field<PrintDocument>(exporter, "printDoc");
+            Func<Bitmap> page = () =>
+            {
+                PreviewPrintController preview = new PreviewPrintController();
+                doc.PrintController = preview;
+                doc.Print();
+                return new Bitmap(preview.GetPreviewPageInfo()[0].Image);
+            };
+
+            Bitmap before = page();
+            // Reversing A1, the first of the view's four strips, changes the top of the page only.
+            ctrl.curActiveChnSeq = 0;
+            ctrl.reverse();
+            Bitmap after = page();
+            int changedRows = 0;
+            for (int y = 0; y < before.Height; y++)
+            {
+                for (int x = 0; x < before.Width; x++)
+                {
+                    if (before.GetPixel(x, y) != after.GetPixel(x, y))
+                    {
+                        Assert.True(y < before.Height / 2, "changed at row " + y);
+                        changedRows++;
+                        break;
+                    }
+                }
+            }
+            Assert.True(changedRows > 0);
         }
     }
 }
