@@ -93,10 +93,10 @@ namespace JalviRix
             resetFactorData();
 
 
-            // The suffix check is exact and case-sensitive, as CPDTData's, so only names ending in
-            // upper-case "PSD" restore the saved case context. It runs after resetFactorData, so the
-            // restored index-2 contexts replace the freshly built ones.
-            if (filename.Substring(filename.Length - 3).Equals("PSD"))
+            // The suffix check ignores case, as CPDTData's, so names ending in "PSD" or "psd"
+            // restore the saved case context. It runs after resetFactorData, so the restored
+            // index-2 contexts replace the freshly built ones.
+            if (filename.Substring(filename.Length - 3).Equals("PSD", StringComparison.OrdinalIgnoreCase))
             {
                 //如果是从文件中读取archiveContext的情况下
                 recoveryCaseContext();

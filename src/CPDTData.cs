@@ -4,6 +4,8 @@ using System.Linq;
 using System.Text;
 using System.IO;
 using System.Xml;
+using System.Reflection;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using JalviRix;
 
@@ -69,18 +71,18 @@ namespace JalviRix
                 bakData.Add(new List<float>());
             }
             _fileName = fileName;
-            if ( fileName.Substring( fileName.Length - 3 ).Equals( "PDT" ) )
+            if ( fileName.Substring( fileName.Length - 3 ).Equals( "PDT", StringComparison.OrdinalIgnoreCase ) )
             {
                 _fileType = EFileType.PDT;
                 // Read Data
                 loadPDTFile( fileName );
             }
-            else if ( fileName.Substring( fileName.Length - 4 ).Equals( "PDTX" ) )
+            else if ( fileName.Substring( fileName.Length - 4 ).Equals( "PDTX", StringComparison.OrdinalIgnoreCase ) )
             {
                 _fileType = EFileType.PDTX;
                 loadPDTXData( false );
             }
-            else if ( fileName.Substring( fileName.Length - 3 ).Equals( "PSD" ) )
+            else if ( fileName.Substring( fileName.Length - 3 ).Equals( "PSD", StringComparison.OrdinalIgnoreCase ) )
             {
                 _fileType = EFileType.PSD;
                 loadPDSFile( fileName );
@@ -233,9 +235,12 @@ namespace JalviRix
         public void loadPDSFile( string filename )
         {
             BinaryFormatter fm = new BinaryFormatter();
-            FileStream fs = File.Open( filename, FileMode.Open, FileAccess.Read, FileShare.Read );
-            CPDTData pdtData = (CPDTData)fm.Deserialize( fs );
-            fs.Close();
+            fm.Binder = new PSDBinder();
+            CPDTData pdtData;
+            using ( FileStream fs = File.Open( filename, FileMode.Open, FileAccess.Read, FileShare.Read ) )
+            {
+                pdtData = (CPDTData)fm.Deserialize( fs );
+            }
 
             CFileInfo info = pdtData.fileInfo;
             _fileName = pdtData._fileName;
@@ -296,6 +301,25 @@ namespace JalviRix
             }
             vContext.copyContext(pdtData.vContext);
             fContext.copyContext(pdtData.fContext);
+        }
+
+        /// <summary>
+        /// A saved analysis holds only this program's own types and the lists and point they keep,
+        /// so reading a PSD file creates no object of any other type.
+        /// </summary>
+        private sealed class PSDBinder : SerializationBinder
+        {
+            private static readonly Type[] frameworkTypes = { typeof( List<float> ), typeof( List<List<float>> ), typeof( System.Drawing.Point ) };
+
+            public override Type BindToType( string assemblyName, string typeName )
+            {
+                Assembly own = typeof( CPDTData ).Assembly;
+                Type type = new AssemblyName( assemblyName ).Name == own.GetName().Name
+                    ? own.GetType( typeName ) : frameworkTypes.FirstOrDefault( t => t.FullName == typeName );
+                if ( type == null )
+                    throw new SerializationException( "Not a saved analysis: " + typeName );
+                return type;
+            }
         }
         #endregion
 
@@ -698,18 +722,19 @@ namespace JalviRix
             fs.Write( buf, 0, buf.Length );
             fs.Seek( fileInfo.firstHammerPara + buf.Length, SeekOrigin.Begin );
             
-            // Save Sensor Data
+            // Save Sensor Data. The operate flag is 1 or 0: multiplying by it undoes the reader's
+            // product, and a channel that is off is written as zeros rather than 0/0.
             int len = int_len * fileInfo.sampleLen;
             byte[] adata = new byte[len * 6];
             p = 0;
             for (int i = 0; i < fileInfo.sampleLen; ++i)
             {
-                Array.Copy(BitConverter.GetBytes(srcData[0][i]/aIsOperate[0] / fileInfo.factors[0]), 0, adata, p, int_len);
+                Array.Copy(BitConverter.GetBytes(srcData[0][i]*aIsOperate[0] / fileInfo.factors[0]), 0, adata, p, int_len);
                 p += int_len;
             }
             for (int i = 0; i < fileInfo.sampleLen; ++i)
             {
-                Array.Copy(BitConverter.GetBytes(srcData[1][i]/aIsOperate[1] / fileInfo.factors[1]), 0, adata, p, int_len);
+                Array.Copy(BitConverter.GetBytes(srcData[1][i]*aIsOperate[1] / fileInfo.factors[1]), 0, adata, p, int_len);
                 p += int_len;
             }
 
@@ -718,12 +743,12 @@ namespace JalviRix
 
             for (int i = 0; i < fileInfo.sampleLen; ++i)
             {
-                Array.Copy(BitConverter.GetBytes(srcData[2][i]/eIsOperate[0] / fileInfo.factors[2] / 1.0e6f), 0, adata, p, int_len);
+                Array.Copy(BitConverter.GetBytes(srcData[2][i]*eIsOperate[0] / fileInfo.factors[2] / 1.0e6f), 0, adata, p, int_len);
                 p += int_len;
             }
             for (int i = 0; i < fileInfo.sampleLen; ++i)
             {
-                Array.Copy(BitConverter.GetBytes(srcData[3][i]/eIsOperate[1] / fileInfo.factors[3] / 1.0e6f), 0, adata, p, int_len);
+                Array.Copy(BitConverter.GetBytes(srcData[3][i]*eIsOperate[1] / fileInfo.factors[3] / 1.0e6f), 0, adata, p, int_len);
                 p += int_len;
             }
 
@@ -890,12 +915,12 @@ namespace JalviRix
                 p = 0;
                 for (int i = 0; i < fileInfo.sampleLen; ++i)
                 {
-                    Array.Copy(BitConverter.GetBytes(srcData[0][i] / aIsOperate[0] / localFileInfo.factors[0]), 0, adata, p, int_len);
+                    Array.Copy(BitConverter.GetBytes(srcData[0][i] * aIsOperate[0] / localFileInfo.factors[0]), 0, adata, p, int_len);
                     p += int_len;
                 }
                 for (int i = 0; i < fileInfo.sampleLen; ++i)
                 {
-                    Array.Copy(BitConverter.GetBytes(srcData[1][i] / aIsOperate[1] / localFileInfo.factors[1]), 0, adata, p, int_len);
+                    Array.Copy(BitConverter.GetBytes(srcData[1][i] * aIsOperate[1] / localFileInfo.factors[1]), 0, adata, p, int_len);
                     p += int_len;
                 }
 
@@ -904,12 +929,12 @@ namespace JalviRix
 
                 for (int i = 0; i < fileInfo.sampleLen; ++i)
                 {
-                    Array.Copy(BitConverter.GetBytes(srcData[2][i] / eIsOperate[0] / localFileInfo.factors[2] / 1.0e6f), 0, adata, p, int_len);
+                    Array.Copy(BitConverter.GetBytes(srcData[2][i] * eIsOperate[0] / localFileInfo.factors[2] / 1.0e6f), 0, adata, p, int_len);
                     p += int_len;
                 }
                 for (int i = 0; i < fileInfo.sampleLen; ++i)
                 {
-                    Array.Copy(BitConverter.GetBytes(srcData[3][i] / eIsOperate[1] / localFileInfo.factors[3] / 1.0e6f), 0, adata, p, int_len);
+                    Array.Copy(BitConverter.GetBytes(srcData[3][i] * eIsOperate[1] / localFileInfo.factors[3] / 1.0e6f), 0, adata, p, int_len);
                     p += int_len;
                 }
 
@@ -1068,7 +1093,7 @@ namespace JalviRix
             fileInfo.jobInfo.m_Sounding = ele_value == null || !float.TryParse( ele_value.InnerText, out fvalue ) ? 0.0f : fvalue * 1.0e-3f;
             ele_value = (XmlElement)fileInfoNode.SelectSingleNode( "buildingTime" );
 
-            fileInfo.buildData = ele_value == null ? "" : Convert.ToDateTime(ele_value.InnerText).AddDays(-31.0).ToString("yyyy-MM-dd hh:mm:ss");
+            fileInfo.buildData = ele_value == null ? "" : Convert.ToDateTime(ele_value.InnerText).AddDays(-31.0).ToString("yyyy-MM-dd HH:mm:ss");
         }
 
         private void readHammerInfo( ref CFileInfo fileInfo, XmlNode hammerInfoNode )
@@ -1353,7 +1378,9 @@ namespace JalviRix
             ele_value.InnerText = (fileInfo.jobInfo.m_Sounding * 1.0e+3f).ToString();
             pileInfoElmt.AppendChild( ele_value );
             ele_value = xmldoc.CreateElement( "buildingTime" );
-            ele_value.InnerText = fileInfo.buildData;
+            // The reader takes 31 days off the stored time, so they are added back here.
+            DateTime built;
+            ele_value.InnerText = DateTime.TryParse( fileInfo.buildData, out built ) ? built.AddDays( 31.0 ).ToString( "yyyy-MM-dd HH:mm:ss" ) : fileInfo.buildData;
             pileInfoElmt.AppendChild( ele_value );
         }
 

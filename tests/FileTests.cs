@@ -1,4 +1,7 @@
+using System;
 using System.IO;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
 using Xunit;
 
 namespace JalviRix.Tests
@@ -34,11 +37,13 @@ namespace JalviRix.Tests
         public void PdtxWritersReadBackTheSameWaves()
         {
             CPDTData data = new CPDTData(TestData.Sample);
+            data.fileInfo.buildData = "2026-10-01 15:30:00";
             string blow = TestData.TempFile("blow.PDTX");
             data.writePdtxFile(blow, true);
             CPDTData one = new CPDTData(blow);
             Assert.True(one.ReadXmlSuccess);
             Assert.Equal("Bridge 7", one.fileInfo.prjName);
+            Assert.Equal("2026-10-01 15:30:00", one.fileInfo.buildData);
             Assert.Equal(1024, one.fileInfo.sampleLen);
             for (int c = 0; c < 4; c++)
             {
@@ -74,7 +79,7 @@ namespace JalviRix.Tests
             ctrl.dWave.m_pileJumpPointSeq = 90;
             ctrl.dWave.m_pileTopPointSeq = 110;
             ctrl.dWave.m_pileBtmPointSeq = 330;
-            string psd = TestData.TempFile("case.PSD");
+            string psd = TestData.TempFile("case.psd");
             Assert.True(ctrl.save(psd));
 
             CPDTController back = new CPDTController(psd);
@@ -90,6 +95,14 @@ namespace JalviRix.Tests
             back.getCaseRSP(0);
             TestData.Close(back.vContext[0].data, back.vContext[2].data);
             TestData.Close(back.fContext[1].data, back.fContext[2].data);
+
+            // A file holding an object of any other type is refused.
+            string foreign = TestData.TempFile("foreign.PSD");
+            using (FileStream fs = File.Create(foreign))
+            {
+                new BinaryFormatter().Serialize(fs, new Version(1, 2));
+            }
+            Assert.Throws<SerializationException>(() => new CPDTData(foreign));
         }
 
         [Fact]

@@ -27,6 +27,10 @@ namespace JalviRix.Tests
                 TestData.Close(e2[i] * info.factors[3] * 1e6f, data.srcData[3][i]);
             }
             Assert.Equal(data.srcData[0], data.bakData[0]);
+            // The extension may be written in lower case.
+            string lower = TestData.TempFile("lower.pdt");
+            File.Copy(TestData.Sample, lower);
+            Assert.Equal(data.srcData[3], new CPDTData(lower).srcData[3]);
 
             // A channel switched off in the file reads as zeros; the others are untouched.
             string copy = TestData.TempFile("off.PDT");

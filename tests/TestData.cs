@@ -24,7 +24,7 @@ namespace JalviRix.Tests
         }
 
         /// <summary>
-        /// A new empty folder; the file names end in upper case, as the program requires.
+        /// A path in a new empty folder.
         /// </summary>
         public static string TempFile(string name)
         {
