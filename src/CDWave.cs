@@ -450,6 +450,7 @@ namespace JalviRix
 			if(waveControlType==EWaveControlType.CASE)
 				if(context[2].data.Count>0) return;
 			context[2].data.Clear();
+			context[2].srcData.Clear();
 			for(i=0;i<this.sampleLen;i++)
 			{
 				if((i-moveLR>=0)&&(i-moveLR<sampleLen))
@@ -704,11 +705,12 @@ namespace JalviRix
 				str.X=x0;
 				str.Y=y0+len;
 				time=0;
-				// 2L/C period in the same time units, used as the spacing for the lower tick row.
+				// 2L/C period in the same time units, used as the spacing for the lower tick row,
+				// which is left out when the period is not positive.
 				xf=Convert.ToSingle(2.0f*pdtData.fileInfo.pileBelowLen/pdtData.fileInfo.avgVelocity);
 				str.X=x0+x;
 				time=0;
-				while(str.X<=rect.Right-str.Width)
+				while(xf>0&&str.X<=rect.Right-str.Width)
 				{
 					grap.DrawLine(pen,str.X,y0,str.X,y0+len);
 					grap.DrawString(time.ToString(),fontn,sb,str,sft);
@@ -1199,7 +1201,8 @@ namespace JalviRix
 			ss = string.Format("inch");
 			grap.DrawString(ss, fontn, sb, r, sf);
 			r.Y += cHeight;
-			val *= 0.397f;
+			// 1 mm ≈ 0.03937 inch.
+			val *= 0.03937f;
 			ss = string.Format("{0:F2}", val);
 			grap.DrawString(ss, fontn, sb, r, sf);
 			r.Y = y; r.X += cWidth;//5
@@ -1217,7 +1220,7 @@ namespace JalviRix
 			ss = string.Format("inch");
 			grap.DrawString(ss, fontn, sb, r, sf);
 			r.Y += cHeight;
-			val *= 0.397f;
+			val *= 0.03937f;
 			ss = string.Format("{0:F2}", val);
 			grap.DrawString(ss, fontn, sb, r, sf);
 			r.Y = y; r.X += cWidth;//6
@@ -1276,7 +1279,8 @@ namespace JalviRix
 			ss = string.Format("kip/ft^2");
 			grap.DrawString(ss, fontn, sb, r, sf);
 			r.Y += cHeight;
-			val *= 0.145f;
+			// 1 MPa ≈ 20.885 kip/ft^2 (0.145 ksi times 144 in^2 per ft^2).
+			val *= 20.885f;
 			ss = string.Format("{0:F2}", val);
 			grap.DrawString(ss, fontn, sb, r, sf);
 			r.Y = y; r.X += cWidth;//9
@@ -1294,7 +1298,7 @@ namespace JalviRix
 			ss = string.Format("kip/ft^2");
 			grap.DrawString(ss, fontn, sb, r, sf);
 			r.Y += cHeight;
-			val *= 0.145f;
+			val *= 20.885f;
 			ss = string.Format("{0:F2}", val);
 			grap.DrawString(ss, fontn, sb, r, sf);
 			r.Y = y; r.X += cWidth;//10
@@ -1315,7 +1319,7 @@ namespace JalviRix
 			val *= 3.28084f;
 			ss = string.Format("{0:F2}", val);
 			grap.DrawString(ss, fontn, sb, r, sf);
-			pen.Dispose(); fontn.Dispose(); sb.Dispose();
+			pen.Dispose(); fontn.Dispose(); sb.Dispose(); sf.Dispose();
 		}
 		#endregion
 	}

@@ -652,7 +652,9 @@ namespace JalviRix
             }
 
             int len = pdtData.fileInfo.sampleLen;
-            // The pivot is the sample under the mouse, corrected by the current left/right shift.
+            // The pivot is the sample under the mouse, corrected by the current left/right shift. It
+            // lies before the first sample when the mouse is left of a curve shifted right, and the
+            // tilt then starts at the first sample.
             int center = (int)(context.mouseXPosPercent * len) - context.moveLRCounter;
 
             int pos;
@@ -660,7 +662,7 @@ namespace JalviRix
             // sign follows isUp.
             float maxVal = alogrithm.getMaxAbsVal(context.data, out pos) * 0.05f * ratio;
 
-            for (int i = center; i < len; i++)
+            for (int i = Math.Max(center, 0); i < len; i++)
             {
                 // Samples before the pivot are unchanged, and later ones get a linear tilt. For
                 // example, with len 1000 and max 200, the point 500 samples past the pivot rises
@@ -717,11 +719,14 @@ namespace JalviRix
             }
 
             // Each channel is filtered by temporarily pointing curActiveChnSeq at it and recursing
-            // with allChn false. The original active channel is restored afterwards.
+            // with allChn false. The original active channel is restored afterwards. V_D shows no
+            // force strip, so its channels are taken in A_E order, once each.
             if (allChn)
             {
                 //如果对所有通道进行数字滤波的情况下
                 int oldChn = curActiveChnSeq;
+                EInitWaveViewType oldType = curWaveViewType;
+                curWaveViewType = oldType == EInitWaveViewType.V_D ? EInitWaveViewType.A_E : oldType;
                 float msInt = pdtData.fileInfo.interval;
                 for (int i = 0; i < pdtData.srcData.Count; i++)
                 {
@@ -729,6 +734,7 @@ namespace JalviRix
                     digitalFilter(fType, lowPass, highPass, false);
                 }
                 curActiveChnSeq = oldChn;
+                curWaveViewType = oldType;
                 return;
             }
 
@@ -822,16 +828,20 @@ namespace JalviRix
                 return;
             }
 
+            // As in digitalFilter, V_D recovers its channels in A_E order, once each.
             if (isRevAll)
             {
                 //对于所有通道进行恢复操作
                 int oldChn = curActiveChnSeq;
+                EInitWaveViewType oldType = curWaveViewType;
+                curWaveViewType = oldType == EInitWaveViewType.V_D ? EInitWaveViewType.A_E : oldType;
                 for (int i = 0; i < 4; i++)
                 {
                     curActiveChnSeq = i;
                     recovery(false);
                 }
                 curActiveChnSeq = oldChn;
+                curWaveViewType = oldType;
                 return;
             }
 
@@ -1475,11 +1485,11 @@ namespace JalviRix
             for (i = 0; i < sampleLen - 2; i++)
             {
                 // This is the forward slope of the smoothed curve per millisecond. The last two
-                // entries are not recomputed here.
+                // entries are not computed here and take the last slope.
                 hgbgData[i] = (hgbgData[i + 1] - hgbgData[i]) / msInt;
             }
 
-            hgbgData[i - 1] = hgbgData[i];
+            hgbgData[i] = hgbgData[i + 1] = hgbgData[i - 1];
             //求最优波形
             List<float> bepVal = new List<float>();
             for (i = 0; i < sampleLen; i++)

@@ -599,11 +599,13 @@ namespace JalviRix
                 time = 0;
                 // lc is 2L/C, the round-trip travel time of the wave along the pile below the
                 // sensors. A second tick row is spaced by lc, numbering the reflections 0, 1, 2…
+                // When lc is not positive, as with no pile length below the sensors, the row is
+                // left out.
                 float lc = Convert.ToSingle((2f * pdtData.fileInfo.pileBelowLen) / pdtData.fileInfo.avgVelocity);
                 textRec.X = (float)(plotX + expand1);
                 int i1 = 0;
                 int i2 = 0;
-                while (textRec.X <= (rect.Right - textRec.Width))
+                while (lc > 0 && textRec.X <= (rect.Right - textRec.Width))
                 {
                     //如果文字在y轴的右侧，画刻度和文字
                     if (textRec.X > plotX + 2)
@@ -730,7 +732,8 @@ namespace JalviRix
             str = string.Format("MIN:{0:F2}{1}", val, unitStr);
             info.Add(str);
             //当前坐标位置的值
-            idx = (int)(context[chn].mouseXPosPercent * sampleLen) - moveLR;
+            // eData is already shifted by moveLR, so the sample under the mouse is read as it is.
+            idx = (int)(context[chn].mouseXPosPercent * sampleLen);
             if (idx < 0) idx = 0;
             if (idx >= sampleLen) idx = sampleLen - 1;
             str = string.Format("TC:{0:F2}ms", idx * interval);

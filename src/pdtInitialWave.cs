@@ -124,7 +124,8 @@ namespace JalviRix
 		{
 			get { return waveControlType; }
 			// Switching modes sets a default view and chooses which context menu the graph shows.
-			// The controller is told only after reset has given this control one.
+			// The controller is told only after reset has given this control one. rePaint sets the
+			// strip count for the new view.
 			set
 			{
 				waveControlType = value;
@@ -143,7 +144,7 @@ namespace JalviRix
 				{
 					controller.setDWaveViewType(waveControlType);
 				}
-				pictureBoxGraph.Refresh();
+				rePaint();
 				pictureBoxBottom.Refresh();
 			}
 		}
@@ -267,6 +268,7 @@ namespace JalviRix
 			if (controller.pdtData != null)
 			{
 				this.canShow = true;
+				caseContextMenu.Enabled = true;
 			}
 			pictureBoxBottom.Refresh();
 			pictureBoxGraph.Refresh();
@@ -514,8 +516,10 @@ namespace JalviRix
 		{
 			if (!this.canShow)
 			{
-				// Without data, the trace menu is turned off so no controller actions can run.
+				// Without data, both trace menus are turned off so no controller actions can run;
+				// reset turns the CASE menu on again when data arrives.
 				contextMenu.Enabled = false;
+				caseContextMenu.Enabled = false;
 				return;
 			}
 			// Right button is left for the context menu, so the current selection and the mouse

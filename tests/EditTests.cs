@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Drawing;
 using System.Linq;
 using Xunit;
 
@@ -45,13 +46,18 @@ namespace JalviRix.Tests
             TestData.Close(expected.Select(v => v / info.factors[2] * c2a / 1000).ToList(), ctrl.fContext[0].data);
         }
 
-        [Fact]
-        public void FilteringAllChannelsIsUndoneByRecoveringAll()
+        [Theory]
+        [InlineData(EInitWaveViewType.A_E)]
+        [InlineData(EInitWaveViewType.V_D)]
+        public void FilteringAllChannelsIsUndoneByRecoveringAll(EInitWaveViewType view)
         {
             CPDTController ctrl = new CPDTController(TestData.Sample);
             List<float>[] before = ctrl.pdtData.srcData.Select(copy).ToArray();
             List<float> velocity = copy(ctrl.vContext[1].data);
-            ctrl.curWaveViewType = EInitWaveViewType.A_E;
+            // Each source channel is filtered once, also in V_D, which shows no force strip.
+            List<float> force = copy(before[2]);
+            new CPDTAlogrithm().lowPassFilter(force, ctrl.pdtData.fileInfo.interval * 1000, 500);
+            ctrl.curWaveViewType = view;
             ctrl.curActiveChnSeq = 1;
 
             ctrl.digitalFilter(1, 500, 20, true);
@@ -59,7 +65,9 @@ namespace JalviRix.Tests
             {
                 Assert.NotEqual(before[c], ctrl.pdtData.srcData[c]);
             }
+            TestData.Close(force, ctrl.pdtData.srcData[2]);
             Assert.Equal(1, ctrl.curActiveChnSeq);
+            Assert.Equal(view, ctrl.curWaveViewType);
 
             ctrl.recovery(true);
             for (int c = 0; c < 4; c++)
@@ -111,6 +119,26 @@ namespace JalviRix.Tests
             Assert.Equal(lr, ctrl.vContext[0].moveLRCounter);
             Assert.Equal(-ud, ctrl.vContext[0].moveUDCounter);
             Assert.Equal(0, ctrl.fContext[0].moveLRCounter);
+
+            // The readout gives the value of the shifted curve under the mouse.
+            ctrl.refreshMouseInfo(0.15f);
+            using (Bitmap bmp = new Bitmap(600, 100))
+            using (Graphics g = Graphics.FromImage(bmp))
+            {
+                ctrl.drawChannel(EWaveType.ZV, 0, g, new Rectangle(0, 0, 600, 100));
+            }
+            int pos = (int)(0.15f * TestData.SampleLen);
+            List<string> info = TestData.Field<List<string>>(ctrl.sWave, "info");
+            Assert.Equal(string.Format("ZV1:{0:F2}kN", ctrl.sWave.eData[pos]), info[3]);
+
+            // Rotating left of the shifted curve tilts it from its first sample, about a pivot
+            // 5 samples before it.
+            ctrl.refreshMouseInfo((lr - 4.5f) / TestData.SampleLen);
+            List<float> unrotated = copy(ctrl.vContext[0].data);
+            ctrl.rotate(true);
+            float d0 = ctrl.vContext[0].data[0] - unrotated[0];
+            Assert.True(d0 > 0);
+            TestData.Close(d0 * 6 / 5, ctrl.vContext[0].data[1] - unrotated[1]);
 
             // In the two-curve views the active curve starts as force and switches to velocity.
             ctrl.curWaveViewType = EInitWaveViewType.FZV_WDWU;

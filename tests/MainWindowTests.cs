@@ -3,6 +3,8 @@ using System.Drawing;
 using System.Drawing.Printing;
 using System.Linq;
 using System.Reflection;
+using System.Threading.Tasks;
+using System.Windows.Forms;
 using Xunit;
 
 namespace JalviRix.Tests
@@ -161,6 +163,33 @@ namespace JalviRix.Tests
                 }
             }
             Assert.True(changedRows > 0);
+
+            // With no pile length below the sensors the 2L/C tick row is left out, and the page
+            // is still drawn.
+            ctrl.pdtData.fileInfo.pileBelowLen = 0;
+            Assert.True(Task.Run(page).Wait(10000), "the page was not drawn");
+        }
+
+        [Fact]
+        public void CaseModeSwitchSetsTheStripsAndTheMenuWaitsForData()
+        {
+            using (pdtInitialWave view = new pdtInitialWave())
+            {
+                ContextMenuStrip caseMenu = TestData.Field<ContextMenuStrip>(view, "caseContextMenu");
+                view.m_waveControlType = EWaveControlType.CASE;
+                Assert.Equal(2, TestData.Field<int>(view, "waveCount"));
+
+                // Before reset there is no controller, so the CASE menu is turned off.
+                typeof(pdtInitialWave).GetMethod("pictureBoxGraph_MouseDown", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(view, new object[] { null, new MouseEventArgs(MouseButtons.Right, 1, 100, 100, 0) });
+                Assert.False(caseMenu.Enabled);
+                object ctrl = new CPDTController(TestData.Sample);
+                view.reset(ref ctrl);
+                Assert.True(caseMenu.Enabled);
+
+                view.m_waveControlType = EWaveControlType.ORIGINAL;
+                Assert.Equal(4, TestData.Field<int>(view, "waveCount"));
+            }
         }
     }
 }
