@@ -116,7 +116,8 @@ namespace JalviRix
 
             try {
                 printDlg.Document = printDoc;
-                printDlg.ShowDialog();
+                if (printDlg.ShowDialog() != DialogResult.OK)
+                    return;
 
                 printPrevDlg.PrintPreviewControl.Zoom = zoom;
                 printPrevDlg.ShowDialog();
@@ -164,13 +165,16 @@ namespace JalviRix
             Graphics graph = Graphics.FromImage(img);
 
             _printWave(ref graph);
+            graph.Dispose();
 
             SaveFileDialog sfDialog = new SaveFileDialog();
             sfDialog.Filter = "image File(*.png)|*.png";
             sfDialog.FileName = this.controller.pdtData.fileInfo.pileNo;
             sfDialog.RestoreDirectory = true;
-            if (sfDialog.ShowDialog() == DialogResult.Cancel)
+            if (sfDialog.ShowDialog() == DialogResult.Cancel) {
+                img.Dispose();
                 return;
+            }
 
             img.Save(sfDialog.FileName, System.Drawing.Imaging.ImageFormat.Png);
             img.Dispose();
@@ -184,6 +188,7 @@ namespace JalviRix
             Bitmap img = new Bitmap(LayoutArgs.PaperWidth, LayoutArgs.PaperHeight);
             Graphics graph = Graphics.FromImage(img);
             _printWave(ref graph);
+            graph.Dispose();
             img.Save(tempf, System.Drawing.Imaging.ImageFormat.Png);
             img.Dispose();
 
@@ -191,8 +196,10 @@ namespace JalviRix
             sfDialog.Filter = "Word File(*.doc)|*.doc";
             sfDialog.FileName = this.controller.pdtData.fileInfo.pileNo;
             sfDialog.RestoreDirectory = true;
-            if (sfDialog.ShowDialog() == DialogResult.Cancel)
+            if (sfDialog.ShowDialog() == DialogResult.Cancel) {
+                File.Delete(tempf);
                 return;
+            }
             try {
                 var doc = DocX.Create(sfDialog.FileName);
                 doc.MarginLeft = 0.0f;
@@ -211,6 +218,7 @@ namespace JalviRix
                 doc.Save();
                 File.Delete(tempf);
             } catch (Exception ex) {
+                File.Delete(tempf);
                 MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }

@@ -501,7 +501,8 @@ namespace JalviRix
             try
             {
                 printDlg.Document = printDoc;
-                printDlg.ShowDialog();
+                if (printDlg.ShowDialog() != DialogResult.OK)
+                    return;
 
                 printPrevDlg.PrintPreviewControl.Zoom = zoom;
                 printPrevDlg.ShowDialog();
@@ -565,9 +566,10 @@ namespace JalviRix
             try
             {
                 IFormatter form=new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
-                FileStream stream = new FileStream(sourceFile,FileMode.Open,FileAccess.Read);
-                layoutArgs = form.Deserialize(stream) as CReportLayoutArgs;
-                stream.Close();
+                using (FileStream stream = new FileStream(sourceFile,FileMode.Open,FileAccess.Read))
+                {
+                    layoutArgs = form.Deserialize(stream) as CReportLayoutArgs;
+                }
             }
             catch (Exception)
             {
@@ -591,9 +593,10 @@ namespace JalviRix
             try
             {
                 System.Runtime.Serialization.Formatters.Binary.BinaryFormatter form = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
-                FileStream stream = new FileStream(desFile, FileMode.Create, FileAccess.Write);
-                form.Serialize(stream, layoutArgs);
-                stream.Close();
+                using (FileStream stream = new FileStream(desFile, FileMode.Create, FileAccess.Write))
+                {
+                    form.Serialize(stream, layoutArgs);
+                }
             }
             catch (Exception)
             {

@@ -30,6 +30,7 @@ namespace JalviRix
                 // margins in these units, and refreshLayoutFile divides by ratio to show
                 // millimetres.
                 ratio = (g.DpiY*10)/254; //ppmm
+                g.Dispose();
             }
 
             printParameters.Add(chkParam1);
