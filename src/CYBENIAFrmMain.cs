@@ -220,7 +220,7 @@ namespace JalviRix
         {
             using (OpenFileDialog dlg = new OpenFileDialog())
             {
-                dlg.Filter = "PDT, PDTX, PSD (*.PDT;*.PDTX;*.PSD)|*.PDT;*.PDTX;*.PSD";
+                dlg.Filter = "PDT, PDTX, PSD (*.PDT;*.PDTX;*.PSD)|*.PDT;*.PDTX;*.PSD;*.pdt;*.pdtx;*.psd";
                 if (dlg.ShowDialog(this) == DialogResult.OK)
                 {
                     openFile(dlg.FileName);
