@@ -273,7 +273,7 @@ namespace JalviRix
         }
 
         /// <summary>
-        /// 将数据保存到PDS文件中去
+        /// 将数据保存到PSD文件中去
         /// </summary>
         /// <param name="filename"></param>
         /// <returns></returns>
@@ -294,7 +294,7 @@ namespace JalviRix
                 pdtData.vContext = vContext[2];
                 pdtData.fContext = fContext[2];
 
-                pdtData.savePDSFile(filename);
+                pdtData.savePSDFile(filename);
             }
             catch (Exception e)
             {

@@ -85,7 +85,7 @@ namespace JalviRix
             else if ( fileName.Substring( fileName.Length - 3 ).Equals( "PSD", StringComparison.OrdinalIgnoreCase ) )
             {
                 _fileType = EFileType.PSD;
-                loadPDSFile( fileName );
+                loadPSDFile( fileName );
             }
         }
 
@@ -222,8 +222,8 @@ namespace JalviRix
         }
         #endregion
 
-        #region Save & Load PDS File
-        public bool savePDSFile( string filename )
+        #region Save & Load PSD File
+        public bool savePSDFile( string filename )
         {
             FileStream fs = File.Open( filename, FileMode.Create, FileAccess.Write, FileShare.Write );
             BinaryFormatter formatter = new BinaryFormatter();
@@ -232,7 +232,7 @@ namespace JalviRix
             return true;
         }
 
-        public void loadPDSFile( string filename )
+        public void loadPSDFile( string filename )
         {
             BinaryFormatter fm = new BinaryFormatter();
             fm.Binder = new PSDBinder();
