@@ -100,7 +100,7 @@ namespace JalviRix
         #region loadPDTFileTest
         public bool loadPDTFileTest( string filename )
         {
-            int ADChannels = 4;
+            int int_len = 4;
             int p = 0;
             int len = 0;
             byte[] buf = new byte[512];
@@ -115,7 +115,7 @@ namespace JalviRix
             fileInfo.sampleLen = 1024;
 
             // chanel A
-            len = ADChannels * fileInfo.sampleLen;
+            len = int_len * fileInfo.sampleLen;
             byte[] adata = new byte[len];
             fs.Read( adata, 0, len );
             p = 0;
@@ -128,7 +128,7 @@ namespace JalviRix
                 v = v * 5.0f / 32767.0f * 1000.0f;
                 srcData[0].Add( v * 10 );
                 bakData[0].Add( v * 10 );
-                p += ADChannels;
+                p += int_len;
                 if ( i % 8 == 0 )
                     text += "\r\n";
                 text = text + v.ToString( "f" ) + ",";
@@ -146,7 +146,7 @@ namespace JalviRix
                 v = v * 5.0f / 32767.0f * 1000.0f;
                 srcData[1].Add( v * 10 );
                 bakData[1].Add( v * 10 );
-                p += ADChannels;
+                p += int_len;
                 if ( i % 8 == 0 )
                     text += "\r\n";
                 text = text + v.ToString( "f" ) + ",";
@@ -164,7 +164,7 @@ namespace JalviRix
                 v = v * 5.0f / 32767.0f * 2.0f;
                 srcData[2].Add( v * 1000 );
                 bakData[2].Add( v * 1000 );
-                p += ADChannels;
+                p += int_len;
                 if (i % 8 == 0)
                     text += "\r\n";
                 text = text + v.ToString("f") + ",";
@@ -182,7 +182,7 @@ namespace JalviRix
                 v = v * 5.0f / 32767.0f * 2.0f;
                 srcData[3].Add( v * 1000 );
                 bakData[3].Add( v * 1000 );
-                p += ADChannels;
+                p += int_len;
                 if (i % 8 == 0)
                     text += "\r\n";
                 text = text + v.ToString("f") + ",";
@@ -327,7 +327,7 @@ namespace JalviRix
 
         public bool loadPDTFile( string filename )
         {
-            int ADChannels = 4;
+            int int_len = 4;
             int p = 0;
             int len = 0;
             byte[] buf = new byte[512];
@@ -343,13 +343,13 @@ namespace JalviRix
             fileInfo.description = change2String( buf, p, 10 );
             p += 10;
             fileInfo.pdtVersion = BitConverter.ToInt32( buf, p );
-            p += ADChannels;
+            p += int_len;
             fileInfo.projectPara = BitConverter.ToInt32( buf, p );
-            p += ADChannels;
+            p += int_len;
             fileInfo.jobPara = BitConverter.ToInt32( buf, p );
-            p += ADChannels;
+            p += int_len;
             fileInfo.firstHammerPara = BitConverter.ToInt32( buf, p );
-            p += ADChannels;
+            p += int_len;
 
             // Read Project Config Data
             fs.Seek( fileInfo.projectPara, SeekOrigin.Begin );
@@ -364,9 +364,9 @@ namespace JalviRix
             fileInfo.tester = change2String( buf, p, 20 );
             p += 20;
             fileInfo.sampleLen = BitConverter.ToInt32( buf, p );
-            p += ADChannels;
+            p += int_len;
             fileInfo.hammerCount = BitConverter.ToInt32( buf, p );
-            p += ADChannels;
+            p += int_len;
             fileInfo.testDate = change2String( buf, p, 11 );
             p += 11;
             fileInfo.buildData = change2String( buf, p, 11 );
@@ -383,7 +383,6 @@ namespace JalviRix
 
         private void loadAHammerData()
         {
-            int ADChannels = 4;
             int int_len = 4;
             int p = 0;
             int size = 0;
@@ -427,7 +426,7 @@ namespace JalviRix
             fileInfo.tVelocity = BitConverter.ToSingle( buf, p ) / 1000.0f;
             p += int_len;
             fileInfo.designLoad = BitConverter.ToInt32( buf, p );
-            p += ADChannels;
+            p += int_len;
             fileInfo.secureQ = BitConverter.ToSingle( buf, p );
             p += int_len;
             fileInfo.jc = BitConverter.ToSingle( buf, p );
@@ -459,11 +458,11 @@ namespace JalviRix
             p += 4 * int_len;
             aIsOperate = new int[4];
             aIsOperate[0] = BitConverter.ToInt32(buf, p);
-            p += ADChannels;
+            p += int_len;
             aIsOperate[1] = BitConverter.ToInt32(buf, p);
-            p += ADChannels;
+            p += int_len;
             aIsOperate[2] = aIsOperate[3] = 0;
-            p += 2 * ADChannels;
+            p += 2 * int_len;
             fileInfo.factors[2] = BitConverter.ToSingle( buf, p );
             p += int_len;
             fileInfo.factors[3] = BitConverter.ToSingle( buf, p );
@@ -471,9 +470,9 @@ namespace JalviRix
             p += 2 * int_len;
             eIsOperate = new int[2];
             eIsOperate[0] = BitConverter.ToInt32(buf, p);
-            p += ADChannels;
+            p += int_len;
             eIsOperate[1] = BitConverter.ToInt32(buf, p);
-            p += ADChannels;
+            p += int_len;
             tmp = BitConverter.ToSingle(buf, p);
             p += int_len;
             tmp = BitConverter.ToSingle(buf, p);
@@ -583,7 +582,6 @@ namespace JalviRix
 
         public void SaveAHammerData( string fileName )
         {
-            int ADChannels = 4;
             int int_len = 4;
             int p = 0;
             int size = 0;
@@ -597,14 +595,14 @@ namespace JalviRix
             byte[] dsbuf = Encoding.ASCII.GetBytes( fileInfo.description );
             Array.Copy( dsbuf, 0, buf, p, dsbuf.Length );
             p += 10;
-            Array.Copy( BitConverter.GetBytes( fileInfo.pdtVersion ), 0, buf, p, ADChannels );
-            p += ADChannels;
-            Array.Copy( BitConverter.GetBytes( fileInfo.projectPara ), 0, buf, p, ADChannels );
-            p += ADChannels;
-            Array.Copy( BitConverter.GetBytes( fileInfo.jobPara ), 0, buf, p, ADChannels );
-            p += ADChannels;
-            Array.Copy( BitConverter.GetBytes( fileInfo.firstHammerPara ), 0, buf, p, ADChannels );
-            p += ADChannels;
+            Array.Copy( BitConverter.GetBytes( fileInfo.pdtVersion ), 0, buf, p, int_len );
+            p += int_len;
+            Array.Copy( BitConverter.GetBytes( fileInfo.projectPara ), 0, buf, p, int_len );
+            p += int_len;
+            Array.Copy( BitConverter.GetBytes( fileInfo.jobPara ), 0, buf, p, int_len );
+            p += int_len;
+            Array.Copy( BitConverter.GetBytes( fileInfo.firstHammerPara ), 0, buf, p, int_len );
+            p += int_len;
 
             p = fileInfo.projectPara;
             dsbuf = Encoding.ASCII.GetBytes( fileInfo.prjName );
@@ -616,10 +614,10 @@ namespace JalviRix
             dsbuf = Encoding.ASCII.GetBytes( fileInfo.tester );
             Array.Copy( dsbuf, 0, buf, p, dsbuf.Length );
             p += 20;
-            Array.Copy( BitConverter.GetBytes( fileInfo.sampleLen ), 0, buf, p, ADChannels );
-            p += ADChannels;
-            Array.Copy( BitConverter.GetBytes( 1 ), 0, buf, p, ADChannels );
-            p += ADChannels;
+            Array.Copy( BitConverter.GetBytes( fileInfo.sampleLen ), 0, buf, p, int_len );
+            p += int_len;
+            Array.Copy( BitConverter.GetBytes( 1 ), 0, buf, p, int_len );
+            p += int_len;
             dsbuf = Encoding.ASCII.GetBytes( fileInfo.testDate );
             Array.Copy( dsbuf, 0, buf, p, dsbuf.Length );
             p += 11;
@@ -663,8 +661,8 @@ namespace JalviRix
 
             Array.Copy(BitConverter.GetBytes(fileInfo.tVelocity * 1000.0f), 0, buf, p, int_len);
             p += int_len;
-            Array.Copy(BitConverter.GetBytes(fileInfo.designLoad), 0, buf, p, ADChannels);
-            p += ADChannels;
+            Array.Copy(BitConverter.GetBytes(fileInfo.designLoad), 0, buf, p, int_len);
+            p += int_len;
             Array.Copy(BitConverter.GetBytes(fileInfo.secureQ), 0, buf, p, int_len);
             p += int_len;
             Array.Copy(BitConverter.GetBytes(fileInfo.jc), 0, buf, p, int_len);
@@ -673,16 +671,16 @@ namespace JalviRix
             p += int_len;
             Array.Copy(BitConverter.GetBytes(fileInfo.hammerWeight * 9.8f * 1000.0f), 0, buf, p, int_len);
             p += int_len;
-            Array.Copy(BitConverter.GetBytes(fileInfo.hammerType), 0, buf, p, ADChannels);
-            p += ADChannels;
+            Array.Copy(BitConverter.GetBytes(fileInfo.hammerType), 0, buf, p, int_len);
+            p += int_len;
             Array.Copy(BitConverter.GetBytes(fileInfo.originalInLen), 0, buf, p, int_len);
             p += int_len;
             Array.Copy(BitConverter.GetBytes(fileInfo.preDepthPerHammer), 0, buf, p, int_len);
             p += int_len;
-            Array.Copy(BitConverter.GetBytes(fileInfo.preHammerCount), 0, buf, p, ADChannels);
-            p += ADChannels;
-            Array.Copy(BitConverter.GetBytes(fileInfo.calMethod), 0, buf, p, ADChannels);
-            p += ADChannels;
+            Array.Copy(BitConverter.GetBytes(fileInfo.preHammerCount), 0, buf, p, int_len);
+            p += int_len;
+            Array.Copy(BitConverter.GetBytes(fileInfo.calMethod), 0, buf, p, int_len);
+            p += int_len;
             dsbuf = Encoding.ASCII.GetBytes(fileInfo.remark);
             Array.Copy(dsbuf, 0, buf, p, dsbuf.Length);
             p += 20;
@@ -696,28 +694,28 @@ namespace JalviRix
             p += int_len;
             p += int_len;
             p += 4 * int_len;
-            Array.Copy( BitConverter.GetBytes( aIsOperate[0] ), 0, buf, p, ADChannels );
-            p += ADChannels;
-            Array.Copy(BitConverter.GetBytes(aIsOperate[1]), 0, buf, p, ADChannels);
-            p += ADChannels;
-            p += 2 * ADChannels;
+            Array.Copy( BitConverter.GetBytes( aIsOperate[0] ), 0, buf, p, int_len );
+            p += int_len;
+            Array.Copy(BitConverter.GetBytes(aIsOperate[1]), 0, buf, p, int_len);
+            p += int_len;
+            p += 2 * int_len;
             Array.Copy(BitConverter.GetBytes(fileInfo.factors[2]), 0, buf, p, int_len);
             p += int_len;
             Array.Copy(BitConverter.GetBytes(fileInfo.factors[3]), 0, buf, p, int_len);
             p += int_len;
             p += 2 * int_len;
-            Array.Copy( BitConverter.GetBytes( eIsOperate[0] ), 0, buf, p, ADChannels );
-            p += ADChannels;
-            Array.Copy( BitConverter.GetBytes( eIsOperate[1] ), 0, buf, p, ADChannels );
-            p += ADChannels;
+            Array.Copy( BitConverter.GetBytes( eIsOperate[0] ), 0, buf, p, int_len );
+            p += int_len;
+            Array.Copy( BitConverter.GetBytes( eIsOperate[1] ), 0, buf, p, int_len );
             p += int_len;
             p += int_len;
             p += int_len;
             p += int_len;
-            Array.Copy( BitConverter.GetBytes( 0 ), 0, buf, p, ADChannels );
-            p += ADChannels;
-            Array.Copy(BitConverter.GetBytes((int)(fileInfo.interval * 1000.0f)), 0, buf, p, ADChannels);
-            p += ADChannels;
+            p += int_len;
+            Array.Copy( BitConverter.GetBytes( 0 ), 0, buf, p, int_len );
+            p += int_len;
+            Array.Copy(BitConverter.GetBytes((int)(fileInfo.interval * 1000.0f)), 0, buf, p, int_len);
+            p += int_len;
             p += int_len;
             fs.Write( buf, 0, buf.Length );
             fs.Seek( fileInfo.firstHammerPara + buf.Length, SeekOrigin.Begin );
@@ -758,7 +756,6 @@ namespace JalviRix
 
         public void SaveAllHammerData( string fileName )
         {
-            int ADChannels = 4;
             int int_len = 4;
             int p = 0;
             int size = 0;
@@ -777,14 +774,14 @@ namespace JalviRix
             byte[] dsbuf = Encoding.ASCII.GetBytes( fileInfo.description );
             Array.Copy( dsbuf, 0, buf, p, dsbuf.Length );
             p += 10;
-            Array.Copy( BitConverter.GetBytes( fileInfo.pdtVersion ), 0, buf, p, ADChannels );
-            p += ADChannels;
-            Array.Copy( BitConverter.GetBytes( fileInfo.projectPara ), 0, buf, p, ADChannels );
-            p += ADChannels;
-            Array.Copy( BitConverter.GetBytes( fileInfo.jobPara ), 0, buf, p, ADChannels );
-            p += ADChannels;
-            Array.Copy( BitConverter.GetBytes( fileInfo.firstHammerPara ), 0, buf, p, ADChannels );
-            p += ADChannels;
+            Array.Copy( BitConverter.GetBytes( fileInfo.pdtVersion ), 0, buf, p, int_len );
+            p += int_len;
+            Array.Copy( BitConverter.GetBytes( fileInfo.projectPara ), 0, buf, p, int_len );
+            p += int_len;
+            Array.Copy( BitConverter.GetBytes( fileInfo.jobPara ), 0, buf, p, int_len );
+            p += int_len;
+            Array.Copy( BitConverter.GetBytes( fileInfo.firstHammerPara ), 0, buf, p, int_len );
+            p += int_len;
 
             p = fileInfo.projectPara;
             dsbuf = Encoding.ASCII.GetBytes( fileInfo.prjName );
@@ -796,10 +793,10 @@ namespace JalviRix
             dsbuf = Encoding.ASCII.GetBytes( fileInfo.tester );
             Array.Copy( dsbuf, 0, buf, p, dsbuf.Length );
             p += 20;
-            Array.Copy( BitConverter.GetBytes( fileInfo.sampleLen ), 0, buf, p, ADChannels );
-            p += ADChannels;
-            Array.Copy( BitConverter.GetBytes( fileInfo.hammerCount ), 0, buf, p, ADChannels );
-            p += ADChannels;
+            Array.Copy( BitConverter.GetBytes( fileInfo.sampleLen ), 0, buf, p, int_len );
+            p += int_len;
+            Array.Copy( BitConverter.GetBytes( fileInfo.hammerCount ), 0, buf, p, int_len );
+            p += int_len;
             dsbuf = Encoding.ASCII.GetBytes( fileInfo.testDate );
             Array.Copy( dsbuf, 0, buf, p, dsbuf.Length );
             p += 11;
@@ -849,8 +846,8 @@ namespace JalviRix
 
                 Array.Copy(BitConverter.GetBytes(localFileInfo.tVelocity * 1000.0f), 0, buf, p, int_len);
                 p += int_len;
-                Array.Copy(BitConverter.GetBytes(localFileInfo.designLoad), 0, buf, p, ADChannels);
-                p += ADChannels;
+                Array.Copy(BitConverter.GetBytes(localFileInfo.designLoad), 0, buf, p, int_len);
+                p += int_len;
                 Array.Copy(BitConverter.GetBytes(localFileInfo.secureQ), 0, buf, p, int_len);
                 p += int_len;
                 Array.Copy(BitConverter.GetBytes(localFileInfo.jc), 0, buf, p, int_len);
@@ -859,16 +856,16 @@ namespace JalviRix
                 p += int_len;
                 Array.Copy(BitConverter.GetBytes(localFileInfo.hammerWeight * 9.8f * 1000.0f), 0, buf, p, int_len);
                 p += int_len;
-                Array.Copy(BitConverter.GetBytes(localFileInfo.hammerType), 0, buf, p, ADChannels);
-                p += ADChannels;
+                Array.Copy(BitConverter.GetBytes(localFileInfo.hammerType), 0, buf, p, int_len);
+                p += int_len;
                 Array.Copy(BitConverter.GetBytes(localFileInfo.originalInLen), 0, buf, p, int_len);
                 p += int_len;
                 Array.Copy(BitConverter.GetBytes(localFileInfo.preDepthPerHammer), 0, buf, p, int_len);
                 p += int_len;
-                Array.Copy(BitConverter.GetBytes(localFileInfo.preHammerCount), 0, buf, p, ADChannels);
-                p += ADChannels;
-                Array.Copy(BitConverter.GetBytes(localFileInfo.calMethod), 0, buf, p, ADChannels);
-                p += ADChannels;
+                Array.Copy(BitConverter.GetBytes(localFileInfo.preHammerCount), 0, buf, p, int_len);
+                p += int_len;
+                Array.Copy(BitConverter.GetBytes(localFileInfo.calMethod), 0, buf, p, int_len);
+                p += int_len;
                 dsbuf = Encoding.ASCII.GetBytes(localFileInfo.remark);
                 Array.Copy(dsbuf, 0, buf, p, dsbuf.Length);
                 p += 20;
@@ -882,28 +879,28 @@ namespace JalviRix
                 p += int_len;
                 p += int_len;
                 p += 4 * int_len;
-                Array.Copy( BitConverter.GetBytes( aIsOperate[0] ), 0, buf, p, ADChannels );
-                p += ADChannels;
-                Array.Copy( BitConverter.GetBytes( aIsOperate[1] ), 0, buf, p, ADChannels );
-                p += ADChannels;
-                p += 2 * ADChannels;
+                Array.Copy( BitConverter.GetBytes( aIsOperate[0] ), 0, buf, p, int_len );
+                p += int_len;
+                Array.Copy( BitConverter.GetBytes( aIsOperate[1] ), 0, buf, p, int_len );
+                p += int_len;
+                p += 2 * int_len;
                 Array.Copy(BitConverter.GetBytes(localFileInfo.factors[2]), 0, buf, p, int_len);
                 p += int_len;
                 Array.Copy(BitConverter.GetBytes(localFileInfo.factors[3]), 0, buf, p, int_len);
                 p += int_len;
                 p += 2 * int_len;
-                Array.Copy(BitConverter.GetBytes(eIsOperate[0]), 0, buf, p, ADChannels);
-                p += ADChannels;
-                Array.Copy(BitConverter.GetBytes(eIsOperate[1]), 0, buf, p, ADChannels);
-                p += ADChannels;
+                Array.Copy(BitConverter.GetBytes(eIsOperate[0]), 0, buf, p, int_len);
+                p += int_len;
+                Array.Copy(BitConverter.GetBytes(eIsOperate[1]), 0, buf, p, int_len);
                 p += int_len;
                 p += int_len;
                 p += int_len;
                 p += int_len;
-                Array.Copy(BitConverter.GetBytes(0), 0, buf, p, ADChannels);
-                p += ADChannels;
-                Array.Copy(BitConverter.GetBytes((int)(localFileInfo.interval * 1000.0f)), 0, buf, p, ADChannels);
-                p += ADChannels;
+                p += int_len;
+                Array.Copy(BitConverter.GetBytes(0), 0, buf, p, int_len);
+                p += int_len;
+                Array.Copy(BitConverter.GetBytes((int)(localFileInfo.interval * 1000.0f)), 0, buf, p, int_len);
+                p += int_len;
                 p += int_len;
                 fs.Write(buf, 0, buf.Length);
                 pos += buf.Length;
