@@ -211,7 +211,7 @@ namespace JalviRix
             CReportLayoutArgs args;
             if (!CPDTReport.ReadReportLayout(out args, "report.cfg"))
             {
-                args = new CPDTReport(210, 297, 20, 20, 20, 20, 0, 10, 1).LayoutArgs;
+                args = new CPDTReport((int)EA4Paper.Width, (int)EA4Paper.Height, 20, 20, 20, 20, 0, 10, 1).LayoutArgs;
             }
             return new CPDTExporter(args, this.controller);
         }

@@ -196,7 +196,7 @@ namespace JalviRix
             int rowHeight = 1;
             // The page is fixed at 210 x 297, the A4 size in millimetres. Margins are passed as
             // whole millimetres from the spin boxes.
-            CPDTReport reportAnalyser = new CPDTReport(210, 297,       //A4 page
+            CPDTReport reportAnalyser = new CPDTReport((int)EA4Paper.Width, (int)EA4Paper.Height,
                 marginLeft, marginRight, marginTop, marginBottom,
                 bodyMarginTop, bodySize, rowHeight);
 
