@@ -521,14 +521,14 @@ namespace JalviRix
 			max1=alogrithm.getMaxVal(this.eData1,out pos)*fContext[2].waveMultiple;
 			min1=alogrithm.getMinVal(this.eData1,out pos)*fContext[2].waveMultiple;
 			if(Math.Abs(max1+maxF)>Math.Abs(min1+maxF))
-				max=(float)Math.Abs(max1+maxF);
-			else max=(float)Math.Abs(min1+maxF);
-			float max2=(float)max;
+				max=Math.Abs(max1+maxF);
+			else max=Math.Abs(min1+maxF);
+			float max2=max;
 			max1=alogrithm.getMaxVal(this.eData2,out pos)*vContext[2].waveMultiple;
 			min1=alogrithm.getMinVal(this.eData2,out pos)*vContext[2].waveMultiple;
 			if(Math.Abs(max1+maxVZ)>Math.Abs(min1+maxVZ))
-				max=(float)Math.Abs(max1+maxVZ);
-			else max=(float)Math.Abs(min1+maxVZ);
+				max=Math.Abs(max1+maxVZ);
+			else max=Math.Abs(min1+maxVZ);
 			if(max<max2) max=max2;
 
 			float hm1=h*0.9f/max*fContext[2].waveMultiple;

@@ -291,7 +291,7 @@ namespace JalviRix
             int width = LayoutArgs.Layout.ReportWidth - 2 * space;
             int height = LayoutArgs.Layout.ReportHeight - 2 * footerHeight;
 
-            Rectangle rcWave = new Rectangle(x, y, width, (int)((height - 3 * space) / 4));
+            Rectangle rcWave = new Rectangle(x, y, width, (height - 3 * space) / 4);
             this.controller.dWave.m_showWaveInfo = false;
             this.controller.sWave.m_showWaveInfo = false;
 
@@ -342,19 +342,19 @@ namespace JalviRix
                     this.controller.drawChannel(EWaveType.ZV, 1, graph, rcWave);
                     break;
                 case EInitWaveViewType.FZV_WDWU:
-                    rcWave.Height = (int)((height - space) / 2);
+                    rcWave.Height = (height - space) / 2;
                     this.controller.drawDChannel(EWaveType.FZV, graph, rcWave);
                     rcWave.Y += space + rcWave.Height;
                     this.controller.drawDChannel(EWaveType.WDWU, graph, rcWave);
                     break;
                 case EInitWaveViewType.FZV_DEN:
-                    rcWave.Height = (int)((height - space) / 2);
+                    rcWave.Height = (height - space) / 2;
                     this.controller.drawDChannel(EWaveType.FZV, graph, rcWave);
                     rcWave.Y += space + rcWave.Height;
                     this.controller.drawDChannel(EWaveType.DEN, graph, rcWave);
                     break;
                 case EInitWaveViewType.FZV_TSCS:
-                    rcWave.Height = (int)((height - space) / 2);
+                    rcWave.Height = (height - space) / 2;
                     this.controller.drawDChannel(EWaveType.FZV, graph, rcWave);
                     rcWave.Y += space + rcWave.Height;
                     this.controller.drawDChannel(EWaveType.TSCS, graph, rcWave);

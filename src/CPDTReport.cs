@@ -249,7 +249,7 @@ namespace JalviRix
             rect.X += rect.Width;
             str = String.Format("  Test Time: {0}", this.controller.pdtData.fileInfo.testDate);
             graph.DrawString(str, font, Brushes.Black, rect, format);          
-            graph.DrawLine(boldPen, (float)x, rect.Bottom, LayoutArgs.PaperWidth - LayoutArgs.MarginRight, rect.Bottom);
+            graph.DrawLine(boldPen, x, rect.Bottom, LayoutArgs.PaperWidth - LayoutArgs.MarginRight, rect.Bottom);
             boldPen.Dispose();
             format.Dispose();
         }
@@ -367,7 +367,7 @@ namespace JalviRix
             int width = LayoutArgs.Layout.ReportWidth - 2 * space;
             int height = LayoutArgs.Layout.ReportHeight - LayoutArgs.Layout.CellsHeight - LayoutArgs.Layout.RowHeight * 5 - 2 * space;
 
-            Rectangle rcWave = new Rectangle(x, y, width, (int)((height - space) / 2));
+            Rectangle rcWave = new Rectangle(x, y, width, (height - space) / 2);
             this.controller.dWave.m_showWaveInfo = false;
             this.controller.drawDChannel(EWaveType.FZV, graph, rcWave);
             rcWave.Y += rcWave.Height + space;

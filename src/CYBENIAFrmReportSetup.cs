@@ -326,8 +326,7 @@ namespace JalviRix
                 return;
             }
 
-            object ctrl = (object)(controller);
-            CPDTReport dr = new CPDTReport(layoutArgs, ctrl);
+            CPDTReport dr = new CPDTReport(layoutArgs, controller);
             dr.Output(EInitWaveViewType.FZV_WDWU, sender == btnPrint);
         }
 

@@ -558,9 +558,9 @@ namespace JalviRix
             {
                 //横坐标单位显示
                 textRec.X = plotX;
-                textRec.Y = zeroY - (int)(2 * fontsize);
-                textRec.Width = (int)(4 * fontsize);
-                textRec.Height = (float)(1.5 * (double)fontsize);
+                textRec.Y = zeroY - 2 * fontsize;
+                textRec.Width = 4 * fontsize;
+                textRec.Height = (float)(1.5 * fontsize);
                 stringFormat.Alignment = StringAlignment.Near;
                 //循环数据中我只需要整毫秒数，要取最大整数的倍数，目前按每个数据0.2 ms，当需要放到最大时 时间的精确
                 int ij = 0; int time = 0;
@@ -602,7 +602,7 @@ namespace JalviRix
                 // When lc is not positive, as with no pile length below the sensors, the row is
                 // left out.
                 float lc = Convert.ToSingle((2f * pdtData.fileInfo.pileBelowLen) / pdtData.fileInfo.avgVelocity);
-                textRec.X = (float)(plotX + expand1);
+                textRec.X = plotX + expand1;
                 int i1 = 0;
                 int i2 = 0;
                 while (lc > 0 && textRec.X <= (rect.Right - textRec.Width))
@@ -759,7 +759,7 @@ namespace JalviRix
             int listLen = listY.Count;
             float PI = (float)Math.PI;
             double T = 1000 * 1000 / cycle;
-            double F = (double)lpVal;
+            double F = lpVal;
             double k = T * T + PI * PI * F * F + 1.41421356 * PI * F * T;
             float a0, a1, a2;
             a1 = (float)((2 * T * T - 2 * PI * PI * F * F) / k);
@@ -788,7 +788,7 @@ namespace JalviRix
         {
             int listLen = listY.Count;
             float PI = (float)Math.PI;
-            float f = (float)hpVal;
+            float f = hpVal;
             float g = (float)(Math.Tan(PI * f * cycle / 1000000f));
             float d = (float)(g * g + 1.41421356 * g + 1);
             float w0, w1, w2;

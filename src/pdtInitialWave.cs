@@ -369,7 +369,7 @@ namespace JalviRix
 			int cw = this.pictureBoxGraph.Width;
 			int ch = this.pictureBoxGraph.Height;
 			Graphics g = e.Graphics;
-			float px1 = (float)(leftVWidth);
+			float px1 = leftVWidth;
 			// Strip height: the control height minus the gaps between strips, split evenly over
 			// waveCount strips. For a height of 370 with 4 strips and 8-pixel gaps, (370 - 24) / 4
 			// = 86 pixels per strip. Integer division can leave a few unused pixels at the bottom.
@@ -490,7 +490,7 @@ namespace JalviRix
 					mousePen.DashStyle = System.Drawing.Drawing2D.DashStyle.Dot;
 					// Maps the stored fraction back to pixels using the current width, so the
 					// marker line stays at the same relative position after a resize.
-					px1 = (float)(this.leftVWidth) + this.mouseXPosPercent * (cw - this.leftVWidth - this.rightInfoWidth);
+					px1 = this.leftVWidth + this.mouseXPosPercent * (cw - this.leftVWidth - this.rightInfoWidth);
 					g.DrawLine(mousePen, px1, this.pictureBoxGraph.Top + 2, px1, this.pictureBoxGraph.Bottom - 2);
 				}
 			}
