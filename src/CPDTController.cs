@@ -180,7 +180,6 @@ namespace JalviRix
         public void resetForceData(int chn, bool resetContext)
         {
             int sampleLen = pdtData.fileInfo.sampleLen;
-            float msInt = pdtData.fileInfo.interval;
             float force = 0;
 
             // c2a is density * wave velocity² * area. Force is strain/factor * c2a / 1000.
@@ -227,7 +226,6 @@ namespace JalviRix
         public void resetForceComplexData()
         {
             int sampleLen = pdtData.fileInfo.sampleLen;
-            float msInt = pdtData.fileInfo.interval;
 
             float c2a = pdtData.fileInfo.pDensity * pdtData.fileInfo.tVelocity * pdtData.fileInfo.tVelocity * pdtData.fileInfo.tArea;
 
@@ -727,7 +725,6 @@ namespace JalviRix
                 int oldChn = curActiveChnSeq;
                 EInitWaveViewType oldType = curWaveViewType;
                 curWaveViewType = oldType == EInitWaveViewType.V_D ? EInitWaveViewType.A_E : oldType;
-                float msInt = pdtData.fileInfo.interval;
                 for (int i = 0; i < pdtData.srcData.Count; i++)
                 {
                     curActiveChnSeq = i;
@@ -1129,9 +1126,6 @@ namespace JalviRix
         //Calculation of Measured Ultimate Skin Resistance (RSU)
         public float getCaseRSU()
         {
-            float msInt = pdtData.fileInfo.interval;
-            int sampleLen = pdtData.fileInfo.sampleLen;
-
             float jc = pdtData.fileInfo.jc;
 
             int tPos, bPos;
@@ -1222,7 +1216,6 @@ namespace JalviRix
         {
             float msInt = pdtData.fileInfo.interval;
             int sampleLen = pdtData.fileInfo.sampleLen;
-            float jc = pdtData.fileInfo.jc;
 
             int tPos, bPos;
             tPos = dWave.m_pileTopPointSeq;
@@ -1262,8 +1255,6 @@ namespace JalviRix
         //Calculation of Toe Resistance
         public float getCaseRSW()
         {
-            float msInt = pdtData.fileInfo.interval;
-            int sampleLen = pdtData.fileInfo.sampleLen;
             float jc = pdtData.fileInfo.jc;
 
             float vtop;
@@ -1344,7 +1335,6 @@ namespace JalviRix
             float msInt = pdtData.fileInfo.interval;
 
             float[] vDAData = new float[sampleLen];
-            List<float> vData = new List<float>();
             float[] dDAData = new float[sampleLen];
             List<float> dData = new List<float>();
             float[] hgbgData = new float[sampleLen];
@@ -1385,7 +1375,6 @@ namespace JalviRix
                 {
                     vDAData[i] = 0;
                 }
-                vData.Add(vDAData[i]);
 
                 if ((i - vMouseMove) >= 0 && (i - vMouseMove) < sampleLen)
                 {
@@ -1655,9 +1644,6 @@ namespace JalviRix
 
         public float getCaseFMX()
         {
-            int tmpZ = fContext[2].moveLRCounter;
-
-
             float mul, tmpX, mul1;
             int pos;
             mul = alogrithm.getMaxAbsVal(fContext[2].data, out pos);
@@ -1744,14 +1730,11 @@ namespace JalviRix
 
 
             float[] vDAData = new float[sampleLen];
-            List<float> vData = new List<float>();
             float[] hgbgData = new float[sampleLen];
-            List<float> dData = new List<float>();
             List<float> vx = new List<float>();
 
 
             lpTop = dWave.m_pileTopPointSeq;
-            int lpBottom = dWave.m_pileBtmPointSeq;
             dWave.setChannelData(EWaveType.FZV, vContext, vDChnId, fContext, fDChnId);
 
             int vMouseMove = vContext[2].moveLRCounter;
@@ -1776,8 +1759,6 @@ namespace JalviRix
                     vDAData[i] = 0;
                 }
 
-                vData.Add(vDAData[i]);
-
                 if ((i - vMouseMove) >= 0 && (i - vMouseMove) < sampleLen)
                 {
                     hgbgData[i] = dWave.m_eData2[i - vMouseMove] * vMulY + vTmpY;
@@ -1786,7 +1767,6 @@ namespace JalviRix
                 {
                     hgbgData[i] = 0;
                 }
-                dData.Add(hgbgData[i]);
             }
 
             float tmpTsx = 0;

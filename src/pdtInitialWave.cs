@@ -346,14 +346,7 @@ namespace JalviRix
 			Graphics g = e.Graphics;
 			using (LinearGradientBrush gb = new LinearGradientBrush(new Rectangle(0, 0, cw, ch),
 				backColorL, backColorH, 90, false))
-			using (Pen yp = new Pen(this.coordinateLineColor, 2))
-			using (SolidBrush sb = new SolidBrush(coordinateStringColor))
-			using (StringFormat format = new StringFormat())
-			using (Font stringName = new Font("宋体", 9))
-			using (Font stringNameS = new Font("宋体", 7))
 			{
-				// Only the gradient background is drawn here. The other brushes, pens and fonts
-				// are created and released without being used.
 				g.FillRectangle(gb, e.ClipRectangle);
 			}
 		}
@@ -378,10 +371,6 @@ namespace JalviRix
 
 			using (SolidBrush gb = new SolidBrush(backColorL))
 			using (Pen mousePen = new Pen(mousePosColor, 1))
-			using (SolidBrush sb = new SolidBrush(coordinateStringColor))
-			using (StringFormat format = new StringFormat())
-			using (Font stringName = new Font("宋体", 9))
-			using (Font stringNameS = new Font("宋体", 7))
 			{
 				g.FillRectangle(gb, e.ClipRectangle);
 
