@@ -513,9 +513,9 @@ namespace JalviRix
             float zeroY = (rect.Bottom + rect.Top) / 2;
             // This is the tick length in pixels. It is 0 while the info panel is shown, so the
             // axis ticks collapse to nothing.
-            int infoisshow = 0;//显示波形信息 为0，未显示波形信息时为6
-            if (showWaveInfo) infoisshow = 0;
-            else infoisshow = 6;
+            int tickLen = 0;//显示波形信息 为0，未显示波形信息时为6
+            if (showWaveInfo) tickLen = 0;
+            else tickLen = 6;
             grap.DrawLine(pen_pu, plotX - 1, plotY, plotX - 1, plotY + rect.Height);
             solidBrush.Color = color_baisc;
             //设置显示格式，A1...
@@ -527,15 +527,15 @@ namespace JalviRix
             if (!showWaveInfo)
             {
                 //坐标右侧标记
-                grap.DrawLine(pen_pu, plotX - infoisshow, zeroY - max * expand, plotX - 1, zeroY - max * expand);
-                grap.DrawLine(pen_pu, plotX - infoisshow, zeroY - (max * 0 / 4) * expand, plotX - 1, zeroY - (max * 0 / 4) * expand);
-                grap.DrawLine(pen_pu, plotX - infoisshow, zeroY - (max * 1 / 4) * expand, plotX - 1, zeroY - (max * 1 / 4) * expand);
-                grap.DrawLine(pen_pu, plotX - infoisshow, zeroY - (max * 2 / 4) * expand, plotX - 1, zeroY - (max * 2 / 4) * expand);
-                grap.DrawLine(pen_pu, plotX - infoisshow, zeroY - (max * 3 / 4) * expand, plotX - 1, zeroY - (max * 3 / 4) * expand);
-                grap.DrawLine(pen_pu, plotX - infoisshow, zeroY + (max * 1 / 4) * expand, plotX - 1, zeroY + (max * 1 / 4) * expand);
-                grap.DrawLine(pen_pu, plotX - infoisshow, zeroY + (max * 2 / 4) * expand, plotX - 1, zeroY + (max * 2 / 4) * expand);
-                grap.DrawLine(pen_pu, plotX - infoisshow, zeroY + (max * 3 / 4) * expand, plotX - 1, zeroY + (max * 3 / 4) * expand);
-                grap.DrawLine(pen_pu, plotX - infoisshow, zeroY + (max * 4 / 4) * expand, plotX - 1, zeroY + (max * 4 / 4) * expand);
+                grap.DrawLine(pen_pu, plotX - tickLen, zeroY - max * expand, plotX - 1, zeroY - max * expand);
+                grap.DrawLine(pen_pu, plotX - tickLen, zeroY - (max * 0 / 4) * expand, plotX - 1, zeroY - (max * 0 / 4) * expand);
+                grap.DrawLine(pen_pu, plotX - tickLen, zeroY - (max * 1 / 4) * expand, plotX - 1, zeroY - (max * 1 / 4) * expand);
+                grap.DrawLine(pen_pu, plotX - tickLen, zeroY - (max * 2 / 4) * expand, plotX - 1, zeroY - (max * 2 / 4) * expand);
+                grap.DrawLine(pen_pu, plotX - tickLen, zeroY - (max * 3 / 4) * expand, plotX - 1, zeroY - (max * 3 / 4) * expand);
+                grap.DrawLine(pen_pu, plotX - tickLen, zeroY + (max * 1 / 4) * expand, plotX - 1, zeroY + (max * 1 / 4) * expand);
+                grap.DrawLine(pen_pu, plotX - tickLen, zeroY + (max * 2 / 4) * expand, plotX - 1, zeroY + (max * 2 / 4) * expand);
+                grap.DrawLine(pen_pu, plotX - tickLen, zeroY + (max * 3 / 4) * expand, plotX - 1, zeroY + (max * 3 / 4) * expand);
+                grap.DrawLine(pen_pu, plotX - tickLen, zeroY + (max * 4 / 4) * expand, plotX - 1, zeroY + (max * 4 / 4) * expand);
                 //最大值处显示单位，不要覆盖最大刻度了
                 if (max >= 1000)
                 {
@@ -583,7 +583,7 @@ namespace JalviRix
                             //如果在最开始的X位置值大于curveX，则文字与线不能相交，否则显示零，不显示线
                             if (textRec.X > plotX + 2)
                             {
-                                grap.DrawLine(pen_pu, textRec.X, zeroY, textRec.X, zeroY - infoisshow);
+                                grap.DrawLine(pen_pu, textRec.X, zeroY, textRec.X, zeroY - tickLen);
                             }
                             //显示ms
                             grap.DrawString(time.ToString(), font, solidBrush, textRec, stringFormat);
@@ -595,7 +595,7 @@ namespace JalviRix
 
 
                 textRec.X = plotX;
-                textRec.Y = zeroY + infoisshow;
+                textRec.Y = zeroY + tickLen;
                 time = 0;
                 // lc is 2L/C, the round-trip travel time of the wave along the pile below the
                 // sensors. A second tick row is spaced by lc, numbering the reflections 0, 1, 2…
@@ -610,7 +610,7 @@ namespace JalviRix
                     //如果文字在y轴的右侧，画刻度和文字
                     if (textRec.X > plotX + 2)
                     {
-                        grap.DrawLine(pen_pu, textRec.X, zeroY, textRec.X, zeroY + infoisshow);
+                        grap.DrawLine(pen_pu, textRec.X, zeroY, textRec.X, zeroY + tickLen);
                     }
                     grap.DrawString(i1.ToString(), font, solidBrush, textRec, stringFormat);
                     i2++;
