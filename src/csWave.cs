@@ -552,7 +552,6 @@ namespace JalviRix
             }
             //画中间线,从leftVwidth + rect.X 开始画
             grap.DrawLine(pen_pu, leftVwidth + rect.X, zeroY, rect.Right, zeroY);
-            float expand1 = 0;
             //显示横坐标
             if (!showWaveInfo)
             {
@@ -563,19 +562,19 @@ namespace JalviRix
                 textRec.Height = (float)(1.5 * fontsize);
                 stringFormat.Alignment = StringAlignment.Near;
                 //循环数据中我只需要整毫秒数，要取最大整数的倍数，目前按每个数据0.2 ms，当需要放到最大时 时间的精确
-                int ij = 0; int time = 0;
+                int time = 0;
                 //上面加x轴文字说明ms
-                for (int i = ij; i < sampleLen; i++)
+                for (int i = 0; i < sampleLen; i++)
                 {
                     // Each sample's time is rounded to whole ms, and a label is drawn when that
                     // value is a multiple of 10. Several neighbouring samples can round to the
                     // same value and redraw the label at the same spot.
-                    time = Convert.ToInt32((i - ij) * interval); //取整数毫秒时间
+                    time = Convert.ToInt32(i * interval); //取整数毫秒时间
                     //改为10的倍数
                     if ((time) % 10 == 0)
                     {
                         //得到整毫秒数对应的位置，在plotX 与 真实的位置有差值，需要在减去
-                        textRec.X = plotX + (time / plotDotWidth) + expand1;
+                        textRec.X = plotX + (time / plotDotWidth);
 
                         //判断有效性,如果文字达到最右侧，并且时间不会显示
                         if (textRec.X < (rect.Right - textRec.Width))
@@ -602,9 +601,8 @@ namespace JalviRix
                 // When lc is not positive, as with no pile length below the sensors, the row is
                 // left out.
                 float lc = Convert.ToSingle((2f * pdtData.fileInfo.pileBelowLen) / pdtData.fileInfo.avgVelocity);
-                textRec.X = plotX + expand1;
+                textRec.X = plotX;
                 int i1 = 0;
-                int i2 = 0;
                 while (lc > 0 && textRec.X <= (rect.Right - textRec.Width))
                 {
                     //如果文字在y轴的右侧，画刻度和文字
@@ -613,9 +611,8 @@ namespace JalviRix
                         grap.DrawLine(pen_pu, textRec.X, zeroY, textRec.X, zeroY + tickLen);
                     }
                     grap.DrawString(i1.ToString(), font, solidBrush, textRec, stringFormat);
-                    i2++;
                     i1++;
-                    textRec.X = (float)(textRec.X + (lc / plotDotWidth));
+                    textRec.X = textRec.X + (lc / plotDotWidth);
                 }
                 textRec.X = rect.Right - textRec.Width;
                 grap.DrawString("2L/C", font, solidBrush, textRec, stringFormat);
