@@ -121,7 +121,6 @@ namespace JalviRix
             p = 0;
             srcData[0].Clear();
             bakData[0].Clear();
-            string text = "";
             for ( int i = 0; i < fileInfo.sampleLen; ++i )
             {
                 float v = BitConverter.ToSingle( adata, p );
@@ -129,9 +128,6 @@ namespace JalviRix
                 srcData[0].Add( v * 10 );
                 bakData[0].Add( v * 10 );
                 p += int_len;
-                if ( i % 8 == 0 )
-                    text += "\r\n";
-                text = text + v.ToString( "f" ) + ",";
             }
 
             // chanel A2
@@ -139,7 +135,6 @@ namespace JalviRix
             p = 0;
             srcData[1].Clear();
             bakData[1].Clear();
-            text = "";
             for ( int i = 0; i < fileInfo.sampleLen; ++i )
             {
                 float v = BitConverter.ToSingle( adata, p );
@@ -147,9 +142,6 @@ namespace JalviRix
                 srcData[1].Add( v * 10 );
                 bakData[1].Add( v * 10 );
                 p += int_len;
-                if ( i % 8 == 0 )
-                    text += "\r\n";
-                text = text + v.ToString( "f" ) + ",";
             }
 
             // chanel E
@@ -157,7 +149,6 @@ namespace JalviRix
             p = 0;
             srcData[2].Clear();
             bakData[2].Clear();
-			text = "";
             for (int i = 0; i < fileInfo.sampleLen; ++i)
             {
                 float v = BitConverter.ToSingle(adata, p);
@@ -165,9 +156,6 @@ namespace JalviRix
                 srcData[2].Add( v * 1000 );
                 bakData[2].Add( v * 1000 );
                 p += int_len;
-                if (i % 8 == 0)
-                    text += "\r\n";
-                text = text + v.ToString("f") + ",";
             }
 
             // chanel E2
@@ -175,7 +163,6 @@ namespace JalviRix
             p = 0;
             srcData[3].Clear();
             bakData[3].Clear();
-            text = "";
             for (int i = 0; i < fileInfo.sampleLen; ++i)
             {
                 float v = BitConverter.ToSingle(adata, p);
@@ -183,9 +170,6 @@ namespace JalviRix
                 srcData[3].Add( v * 1000 );
                 bakData[3].Add( v * 1000 );
                 p += int_len;
-                if (i % 8 == 0)
-                    text += "\r\n";
-                text = text + v.ToString("f") + ",";
             }
             fs.Close();
 
